@@ -62,6 +62,7 @@ namespace SolveLia
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.imageListValidation = new System.Windows.Forms.ImageList(this.components);
             this.timerDaily = new System.Windows.Forms.Timer(this.components);
+            this.timerHeartbeat = new System.Windows.Forms.Timer(this.components);
             this.pictureBoxEnabled = new System.Windows.Forms.PictureBox();
             this.label9 = new System.Windows.Forms.Label();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
@@ -536,6 +537,12 @@ namespace SolveLia
             this.timerDaily.Interval = 86400000;
             this.timerDaily.Tick += new System.EventHandler(this.timerDaily_Tick);
             // 
+            // timerHeartbeat
+            // 
+            this.timerHeartbeat.Enabled = true;
+            this.timerHeartbeat.Interval = 60000;
+            this.timerHeartbeat.Tick += new System.EventHandler(this.timerHeartbeat_Tick);
+            // 
             // pictureBoxEnabled
             // 
             this.pictureBoxEnabled.ErrorImage = null;
@@ -727,6 +734,7 @@ namespace SolveLia
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.ImageList imageListValidation;
         private System.Windows.Forms.Timer timerDaily;
+        private System.Windows.Forms.Timer timerHeartbeat;
         private System.Windows.Forms.TextBox textBoxAPIKey;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.PictureBox pictureBoxEnabled;
