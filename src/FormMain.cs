@@ -179,7 +179,6 @@ namespace SolveLia
                     string[] fileParts = s.Split('|');   
                     if (fileParts.Length == 3)
                     {
-                        gridLeagues.Rows.Add();
                         gridLeagues[0, lineIndex].Value = fileParts[0];
                         gridLeagues[1, lineIndex].Value = fileParts[1];
                         gridLeagues[2, lineIndex].Value = fileParts[2];

@@ -105,6 +105,7 @@ namespace SolveLia.Tests
                 using (var app = new App())
                 {
                     var grid = app.Get<DataGridView>("gridLeagues");
+                    Assert.Equal(20, grid.Rows.Count);
                     Assert.Equal("QMJ", grid[1, 0].Value);
                     Assert.Equal("ohl", grid[0, 19].Value);
                     Assert.Equal(string.Empty, grid[0, 1].Value);
