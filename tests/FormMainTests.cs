@@ -170,7 +170,7 @@ namespace SolveLia.Tests
                     Assert.Contains(log, text => text.Contains("Application Launched"));
 
                     var about = App.AnswerDialog(app.Get<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick);
-                    Assert.Contains(about, text => text.Contains("SolveLia Reader") && text.Contains(Application.ProductVersion));
+                    Assert.Contains(about, text => text.Contains("SolveLia Reader") && text.Contains("Version 1.0.0"));
                 }
             });
         }
