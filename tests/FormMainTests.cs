@@ -124,15 +124,16 @@ namespace SolveLia.Tests
                     var light = app.Get<PictureBox>("pictureBoxEnabled");
                     var readNow = app.Get<Button>("buttonReadNow");
                     var clock = app.Get<TextBox>("textBoxClock");
+                    Action clickLight = () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(light, new object[] { EventArgs.Empty });
                     Assert.False(readNow.Enabled);
 
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(light, new object[] { EventArgs.Empty });
+                    clickLight();
                     Assert.True(app.IsGreen("pictureBoxEnabled"));
                     Assert.True(readNow.Enabled);
                     Assert.Equal(Tuple.Create(true, "Datafeed Active"), Db.Beat());
                     App.WaitFor(() => clock.Text == "4:59", 5);
 
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(light, new object[] { EventArgs.Empty });
+                    clickLight();
                     Assert.False(app.IsGreen("pictureBoxEnabled"));
                     Assert.False(readNow.Enabled);
                     Assert.False(app.Get<Timer>("timerDatafeed").Enabled);
