@@ -17,7 +17,7 @@ using Xunit;
 namespace SolveLia.Tests
 {
     /// <summary>
-    /// FormMain as Program creates it, shown on a thread of its own, with its private controls
+    /// FormMain as Program creates it, shown on the tests' one UI thread (Run), with its private controls
     /// reached by name. run.sh test starts MariaDB with the solvelia_test database and the feed
     /// stand-in with the key test-key, serving the games file named by FEED_GAMES.
     /// </summary>
