@@ -23,8 +23,9 @@ mysql -e "CREATE DATABASE IF NOT EXISTS $DATABASE;
     GRANT ALL ON $DATABASE.* TO 'solvelia'@'localhost';"
 mysql "$DATABASE" < db/schema.sql
 
-# The program's feed requests go to the stand-in through this setting.
-export http_proxy=http://127.0.0.1:$FEED_PORT
+# The program's feed requests go to the stand-in through this setting; only the program and the
+# tests get it, so dotnet's package restore does not go through the stand-in.
+PROXY=http_proxy=http://127.0.0.1:$FEED_PORT
 start_feed() {
     python3 stubs/feed_server.py --port $FEED_PORT --key "$1" --games "$2" 2>/dev/null &
     trap "kill $! 2>/dev/null" EXIT
@@ -36,7 +37,7 @@ if [ "${1:-}" = test ]; then
     dotnet build tests/SolveLia.Tests.csproj -nologo -v q
     OUT=tests/bin/Debug/net48
     cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"xunit.runner.console/2.9.3/tools/net48/* $OUT/
-    xvfb-run -a mono $OUT/xunit.console.exe $OUT/SolveLia.Tests.dll -noshadow
+    env $PROXY xvfb-run -a mono $OUT/xunit.console.exe $OUT/SolveLia.Tests.dll -noshadow
     exit
 fi
 
@@ -46,4 +47,4 @@ OUT=src/bin/Debug/net48
 start_feed local-key stubs/games.json
 [ -f $OUT/preferences.txt ] || printf '%s\n' MySQLServer=localhost MySQLPort=3306 DatabaseName=$DATABASE \
     MySQLUserid=solvelia MySQLPassword=solvelia apiKey=local-key > $OUT/preferences.txt
-if [ -n "${DISPLAY:-}" ]; then mono $OUT/SolveLia.exe; else xvfb-run -a mono $OUT/SolveLia.exe; fi
+if [ -n "${DISPLAY:-}" ]; then env $PROXY mono $OUT/SolveLia.exe; else env $PROXY xvfb-run -a mono $OUT/SolveLia.exe; fi
