@@ -36,7 +36,7 @@ if [ "${1:-}" = test ]; then
     start_feed test-key "$FEED_GAMES"
     dotnet build tests/SolveLia.Tests.csproj -nologo -v q
     OUT=tests/bin/Debug/net48
-    cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"xunit.runner.console/2.9.3/tools/net48/* $OUT/
+    cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3/tools/net48/* $OUT/
     env $PROXY xvfb-run -a mono $OUT/xunit.console.exe $OUT/SolveLia.Tests.dll -noshadow
     exit
 fi
