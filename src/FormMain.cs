@@ -821,6 +821,8 @@ namespace SolveLia
                 ReadFeed();
                 DBDisconnect();
             }
+            else
+                m_errMsg = "Could not connect to the database";
         }
 
         /// <summary>

@@ -201,5 +201,23 @@ namespace SolveLia.Tests
             Assert.Empty(Db.Rows("SELECT * FROM score"));
             Assert.False(Db.Beat().Item1);
         }
+
+        [Fact]
+        public void ReadNow_WhenTheDatabaseIsUnreachable_ShowsTheErrorAndBeatsInactive()
+        {
+            App.WritePreferences(enabled: true);
+            Feed(Game(1, "a", "b", started: false, final: false));
+            App.Run(() =>
+            {
+                using (var app = Start("lhjmq|QMJ|Ligue junior"))
+                {
+                    app.Get<TextBox>("textBoxMysqlPort").Text = "1";
+                    Assert.EndsWith("Could not connect to the database", ReadNow(app));
+                    Assert.Equal(Tuple.Create(false, "Could not connect to the database"), Db.Beat());
+                }
+            });
+
+            Assert.Empty(Db.Rows("SELECT * FROM score"));
+        }
     }
 }
