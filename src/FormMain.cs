@@ -695,7 +695,7 @@ namespace SolveLia
                                                         Game game = new Game();
                                                         game.id = readerRead.GetInt32(0);
                                                         game.added = DateTime.Now;
-                                                        game.state = readerRead.GetString(2);
+                                                        game.state = readerRead.IsDBNull(2) ? string.Empty : readerRead.GetString(2);
                                                         m_dictGames.Add(key, game);
                                                     }
                                                 }
