@@ -22,10 +22,7 @@ namespace SolveLia
         /// </summary>
         const string QUERY_URL = "http://cluster.leaguestat.com/feed/index.php?feed=chlpremium&key={0}&client_code={1}&date={2}-{3:00}-{4:00}&sub=games";
         const string DATA_SOURCE = "SolveLia";
-        /// <summary>
-        /// A leading zero is still decimal in C#, so this is 20 grid rows.
-        /// </summary>
-        const int MAX_LEAGUES = 020;
+        const int MAX_LEAGUES = 20;
 
         /// <summary>
         /// One line per league: "feed code|ticker code|name".
