@@ -58,12 +58,12 @@ namespace SolveLia
         private int m_clockSeconds =                        300;
         #endregion
         /// <summary>
-        /// datefeedCode fills client_code in the feed query; stCode is matched to
+        /// datafeedCode fills client_code in the feed query; stCode is matched to
         /// league.datafeedChar and used as league.code; stName names a newly inserted league.
         /// </summary>
         public class League
         {
-            public string                               datefeedCode = string.Empty;
+            public string                               datafeedCode = string.Empty;
             public string                               stCode = string.Empty;
             public string                               stName = string.Empty;
         }
@@ -447,7 +447,7 @@ namespace SolveLia
                             stName = stCode;
 
                         League league = new League();
-                        league.datefeedCode = datafeedCode;
+                        league.datafeedCode = datafeedCode;
                         league.stCode = stCode;
                         league.stName = stName;
                         m_leagues.Add(league);
@@ -536,7 +536,7 @@ namespace SolveLia
                     dbTeamCodes = new Dictionary<string, int>();
 
                     //  read input feed
-                    var queryUrl = string.Format(QUERY_URL, Globals.apiKey, league.datefeedCode, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                    var queryUrl = string.Format(QUERY_URL, Globals.apiKey, league.datafeedCode, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
                     // Blocking HTTP fetch; this runs on the worker thread.
                     var doc = XDocument.Load(queryUrl);
 
